@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace Boot_Logo_Generator
 {
-    class DroidX
+    partial class DroidX
     {
         public static byte[] ToByteArray(string str)
         {
