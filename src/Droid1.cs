@@ -44,5 +44,10 @@ namespace Boot_Logo_Generator
             System.Buffer.BlockCopy(buf_7, 0, buffer_data, 768, 62);
             return buffer_data;
         }
+
+        public static byte[] createD1RDL3()
+        {
+            return DroidX.unpackRDL3("RDL3_D1.gz");
+        }
     }
 }
