@@ -158,13 +158,7 @@ namespace Boot_Logo_Generator
                 this.progressBar1.Visible = true;
                 using (FileStream outfile = new FileStream(this.saveFile, System.IO.FileMode.Create))
                 {
-                    // This assigns the same array, so backColor and custombackColor are shared
-                    // from here on, and a later custom pick also changes the colour treated as the
-                    // image default.
-                    if (this.radioCustom.Checked)
-                        this.backColor = this.custombackColor;
-
-                    byte[] sbfData = SBFCreator.CreateSBF(phone, this.txtBMPFile.Text, this.backColor);
+                    byte[] sbfData = SBFCreator.CreateSBF(phone, this.txtBMPFile.Text, this.radioCustom.Checked ? this.custombackColor : this.backColor);
                     using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(outfile))
                     {
                         for (int i = 0; i < sbfData.Length; i++)
