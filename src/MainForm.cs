@@ -100,8 +100,8 @@ namespace Boot_Logo_Generator
         private int SaveLocation(int phone)
         {
             System.DateTime CurrentTime = System.DateTime.Now;
-            // Produces a prefix like "240131_142501_" for a run at 14:25:01; TimeCode is built but
-            // not placed in the suggested file name.
+            // Produces a prefix like "240131_142501_" for a run at 14:25:01, placed in the suggested
+            // file name after the phone prefix.
             string[] DateFormat = { "yyMMdd_HHmmss_" };
             string TimeCode = CurrentTime.ToString(DateFormat[0], System.Globalization.DateTimeFormatInfo.InvariantInfo);
             System.Windows.Forms.SaveFileDialog fileDialog = new System.Windows.Forms.SaveFileDialog();
@@ -113,11 +113,11 @@ namespace Boot_Logo_Generator
             // empty. Spaces become underscores.
             if (phone == 1)
             {
-                fileDialog.FileName = "BLG_D1_" + Path.GetFileNameWithoutExtension(this.txtBMPFile.Text).Replace(" ", "_");
+                fileDialog.FileName = "BLG_D1_" + TimeCode + Path.GetFileNameWithoutExtension(this.txtBMPFile.Text).Replace(" ", "_");
             }
             else if (phone == 2)
             {
-                fileDialog.FileName = "BLG_DX_" + Path.GetFileNameWithoutExtension(this.txtBMPFile.Text).Replace(" ", "_");
+                fileDialog.FileName = "BLG_DX_" + TimeCode + Path.GetFileNameWithoutExtension(this.txtBMPFile.Text).Replace(" ", "_");
             }
             fileDialog.DefaultExt = "sbf";
 
