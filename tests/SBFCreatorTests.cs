@@ -53,15 +53,22 @@ namespace Boot_Logo_Generator.Tests
             Assert.Equal(578428, sbf.Length);
             AssertHeader(Droid1.createD1hmg(), sbf);
 
-            byte[] image = Slice(sbf, 316272, 262144);
-            Assert.Equal(new byte[] { 10, 20, 30 }, Slice(image, 0, 3));
+            // Top-down, left-to-right R, G, B; the first pixel is the background colour, then
+            // 0xFF padding to 262144 bytes.
+            byte[] expected = Enumerable.Repeat((byte)0xFF, 262144).ToArray();
             for (int y = 0; y < 182; y++)
-                for (int x = (y == 0 ? 1 : 0); x < 480; x++)
+                for (int x = 0; x < 480; x++)
                 {
                     int at = (y * 480 + x) * 3;
-                    Assert.Equal(new byte[] { (byte)(x % 256), (byte)y, (byte)((x + y) % 256) }, Slice(image, at, 3));
+                    expected[at] = (byte)(x % 256);
+                    expected[at + 1] = (byte)y;
+                    expected[at + 2] = (byte)((x + y) % 256);
                 }
-            Assert.All(Slice(image, 262080, 64), b => Assert.Equal(0xFF, b));
+            expected[0] = 10;
+            expected[1] = 20;
+            expected[2] = 30;
+            byte[] image = Slice(sbf, 316272, 262144);
+            Assert.Equal(expected, image);
 
             Assert.Equal(ChecksumCalculator.sum32(image), Slice(sbf, 578416, 4));
             byte[] sholes = ChecksumCalculator.sholes(image);
