@@ -70,7 +70,7 @@ namespace Boot_Logo_Generator
                 {
                     if (inStream.Length == 262134)
                     {
-                        this.bootImagePicBox.Image = System.Drawing.Image.FromFile(this.txtBMPFile.Text);
+                        this.bootImagePicBox.Image = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(this.txtBMPFile.Text)));
                         this.bootImagePicBox.Visible = true;
 
                         byte[] originalData = new byte[inStream.Length];
