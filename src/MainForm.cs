@@ -29,7 +29,7 @@ namespace Boot_Logo_Generator
             if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 this.txtBMPFile.Text = this.openFile = openFileDialog1.FileName.ToString();
-                using (FileStream inStream = new FileStream(this.openFile, FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
+                using (FileStream inStream = new FileStream(this.openFile, FileMode.Open, new FileInfo(this.openFile).Length == 262136 ? FileAccess.ReadWrite : FileAccess.Read, FileShare.Read))
                 {
                     // 262136 is the expected 262134 bytes plus two trailing bytes; only that exact
                     // size is offered the trim, any other mismatch just gets the error below.
