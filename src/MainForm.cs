@@ -105,7 +105,7 @@ namespace Boot_Logo_Generator
             string[] DateFormat = { "yyMMdd_HHmmss_" };
             string TimeCode = CurrentTime.ToString(DateFormat[0], System.Globalization.DateTimeFormatInfo.InvariantInfo);
             System.Windows.Forms.SaveFileDialog fileDialog = new System.Windows.Forms.SaveFileDialog();
-            fileDialog.InitialDirectory = Path.GetFullPath(this.txtBMPFile.Text);
+            fileDialog.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(this.txtBMPFile.Text));
             fileDialog.Filter = "Motorola Flash File (*.sbf)|*.sbf";
             fileDialog.RestoreDirectory = true;
 
