@@ -28,7 +28,7 @@ namespace Boot_Logo_Generator
 
             if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                this.txtBMPFile.Text = this.openFile = openFileDialog1.FileName.ToString();
+                this.openFile = openFileDialog1.FileName.ToString();
                 using (FileStream inStream = new FileStream(this.openFile, FileMode.Open, new FileInfo(this.openFile).Length == 262136 ? FileAccess.ReadWrite : FileAccess.Read, FileShare.Read))
                 {
                     // 262136 is the expected 262134 bytes plus two trailing bytes; only that exact
@@ -65,12 +65,13 @@ namespace Boot_Logo_Generator
                 }
 
                 // The file is reopened so a freshly trimmed file is re-measured; a file still not
-                // 262134 bytes gets no preview and keeps the previous background colour.
+                // 262134 bytes gets no preview and keeps the previous image and background colour.
                 using (FileStream inStream = new FileStream(this.openFile, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     if (inStream.Length == 262134)
                     {
-                        this.bootImagePicBox.Image = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(this.txtBMPFile.Text)));
+                        this.txtBMPFile.Text = this.openFile;
+                        this.bootImagePicBox.Image = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(this.openFile)));
                         this.bootImagePicBox.Visible = true;
 
                         byte[] originalData = new byte[inStream.Length];
