@@ -71,11 +71,10 @@ namespace Boot_Logo_Generator
                     if (inStream.Length == 262134)
                     {
                         this.txtBMPFile.Text = this.openFile;
-                        this.bootImagePicBox.Image = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(this.openFile)));
-                        this.bootImagePicBox.Visible = true;
-
                         byte[] originalData = new byte[inStream.Length];
                         inStream.Read(originalData, 0, System.Convert.ToInt32(inStream.Length));
+                        this.bootImagePicBox.Image = new System.Drawing.Bitmap(new MemoryStream(originalData));
+                        this.bootImagePicBox.Visible = true;
 
                         // Bitmap rows are stored bottom-up in B, G, R order, so reading 260696,
                         // 260695, 260694 yields R, G, B for Color.FromArgb. The first of these is
