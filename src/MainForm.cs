@@ -140,7 +140,7 @@ namespace Boot_Logo_Generator
             }
         }
 
-        private void CreateD1Flash(int phone)
+        private void CreateFlash(int phone)
         {
             // With no image chosen, the user is sent to the open dialog and no file is written;
             // choosing Create again is needed afterwards.
@@ -180,7 +180,7 @@ namespace Boot_Logo_Generator
 
         private void droid1ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            this.CreateD1Flash(1);
+            this.CreateFlash(1);
         }
 
         private void openImageToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -221,7 +221,7 @@ namespace Boot_Logo_Generator
 
         private void dXToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            this.CreateD1Flash(2);
+            this.CreateFlash(2);
         }
 
         protected override void Dispose(bool disposing)
