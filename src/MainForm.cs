@@ -28,7 +28,7 @@ namespace Boot_Logo_Generator
 
             if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                this.openFile = openFileDialog1.FileName.ToString();
+                this.openFile = openFileDialog1.FileName;
                 using (FileStream inStream = new FileStream(this.openFile, FileMode.Open, new FileInfo(this.openFile).Length == 262136 ? FileAccess.ReadWrite : FileAccess.Read, FileShare.Read))
                 {
                     // 262136 is the expected 262134 bytes plus two trailing bytes; only that exact
@@ -126,7 +126,7 @@ namespace Boot_Logo_Generator
                 System.Windows.Forms.DialogResult result = fileDialog.ShowDialog();
                 if (result == System.Windows.Forms.DialogResult.OK)
                 {
-                    this.saveFile = fileDialog.FileName.ToString();
+                    this.saveFile = fileDialog.FileName;
                     return 0;
                 }
                 else
