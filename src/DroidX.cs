@@ -27,7 +27,7 @@ namespace Boot_Logo_Generator
             // Invariant culture keeps day and month names in English ASCII. The length depends on
             // the month name; "Wed September 15 03:04:05 2010" is 30 bytes, well inside the 128
             // bytes before 0x1C0.
-            var buftest = ToByteArray(currenttime.ToString(formats[0], DateTimeFormatInfo.InvariantInfo));
+            var timestamp = ToByteArray(currenttime.ToString(formats[0], DateTimeFormatInfo.InvariantInfo));
 
             // Filling the DroidX header with all the data it needs
             byte[] dxblankhmg = new byte[0x33E];
@@ -37,7 +37,7 @@ namespace Boot_Logo_Generator
             System.Buffer.BlockCopy(mulylogo, 0, dxblankhmg, 0x00, 15);
             System.Buffer.BlockCopy(mulytb, 0, dxblankhmg, 0x100, 4);
             System.Buffer.BlockCopy(mulytb2, 0, dxblankhmg, 0x120, 4);
-            System.Buffer.BlockCopy(buftest, 0, dxblankhmg, 0x140, buftest.Length);
+            System.Buffer.BlockCopy(timestamp, 0, dxblankhmg, 0x140, timestamp.Length);
             System.Buffer.BlockCopy(mulyid, 0, dxblankhmg, 0x1C0, 38);
             System.Buffer.BlockCopy(motoboot, 0, dxblankhmg, 0x2CE, 1);
             System.Buffer.BlockCopy(motoram, 0, dxblankhmg, 0x2DE, 1);
