@@ -53,9 +53,9 @@ namespace Boot_Logo_Generator
             byte[] eighteight = hexloop("08 00");
             byte[] zerofour = hexloop("00 04 D0 00");
             byte[] fourzero = hexloop("00 04 00 00");
-            byte[] sha1bytes = ChecksumCalculator.sum32(ImageBytes);
+            byte[] imageSum = ChecksumCalculator.sum32(ImageBytes);
 
-            byte[] temp = null;
+            byte[] rdl3 = null;
             byte[] hmg = null;
             byte[] zeros = null;
             byte[] raw = null;
@@ -63,7 +63,7 @@ namespace Boot_Logo_Generator
 
             if (phone == 1)
             {
-                temp = Droid1.createD1RDL3();
+                rdl3 = Droid1.createD1RDL3();
                 hmg = Droid1.createD1hmg();
                 zeros = hexloop("00 80 50 00 00");
                 raw = hexloop("C0 58 00 00");
@@ -71,14 +71,14 @@ namespace Boot_Logo_Generator
             }
             else if (phone == 2)
             {
-                temp = DroidX.createDXRDL3();
+                rdl3 = DroidX.createDXRDL3();
                 hmg = DroidX.createDXhmg();
                 zeros = hexloop("00 82 00 00 00");
                 raw = hexloop("B0 80 00 00");
                 blockstart = hexloop("04 35 D1 C7");
             }
 
-            // Layout: 830-byte header, 2-byte checksum, 315392-byte block from temp, then the
+            // Layout: 830-byte header, 2-byte checksum, 315392-byte RDL3 loader, then the
             // 262144-byte image from offset 316272 and a 4-byte sum at 578416; 578420 + 8 =
             // 578428.
             byte[] SBF = new byte[578428];
@@ -93,14 +93,14 @@ namespace Boot_Logo_Generator
             // Copies only the first 4 of the 5 bytes in zeros, overlapping the last byte of
             // zerofour at 846; byte 850 stays zero.
             Buffer.BlockCopy(zeros, 0, SBF, 846, 4);
-            Buffer.BlockCopy(temp, 0, SBF, 851, 315392);
+            Buffer.BlockCopy(rdl3, 0, SBF, 851, 315392);
             Buffer.BlockCopy(blockstart, 0, SBF, 316243, 4);
             Buffer.BlockCopy(finalbyte, 0, SBF, 316247, 8);
             Buffer.BlockCopy(fourbyte, 0, SBF, 316255, 9);
             Buffer.BlockCopy(fourzero, 0, SBF, 316264, 4);
             Buffer.BlockCopy(raw, 0, SBF, 316268, 4);
             Buffer.BlockCopy(ImageBytes, 0, SBF, 316272, 262144);
-            Buffer.BlockCopy(sha1bytes, 0, SBF, 578416, 4);
+            Buffer.BlockCopy(imageSum, 0, SBF, 578416, 4);
             Buffer.BlockCopy(finalbyte, 0, SBF, 578420, 8);
             return SBF;
         }
