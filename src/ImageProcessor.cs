@@ -21,15 +21,15 @@ namespace Boot_Logo_Generator
                 normalImage[260694] = backColor[2];
                 normalImage[260695] = backColor[1];
                 normalImage[260696] = backColor[0];
-                byte[] lameImage = new byte[262080];
+                byte[] pixelData = new byte[262080];
                 // Skips the 54-byte bitmap header.
-                Buffer.BlockCopy(normalImage, 54, lameImage, 0, 262080);
-                byte[] LeftImage = mirrorIMAGE(lameImage);
+                Buffer.BlockCopy(normalImage, 54, pixelData, 0, 262080);
+                byte[] mirroredImage = mirrorImage(pixelData);
                 // Mirroring and then reversing every byte leaves pixels in top-down row order with
                 // byte triplets reversed.
-                byte[] RightImage = flipImage(LeftImage);
+                byte[] flippedImage = flipImage(mirroredImage);
                 byte[] finalImage = new byte[262144];
-                Buffer.BlockCopy(RightImage, 0, finalImage, 0, 262080);
+                Buffer.BlockCopy(flippedImage, 0, finalImage, 0, 262080);
                 // Pads the last 64 bytes to reach a 262144-byte block.
                 for (int i = 262080; i < 262144; i++)
                 {
@@ -49,7 +49,7 @@ namespace Boot_Logo_Generator
             }
             return imageOUT;
         }
-        private static byte[] mirrorIMAGE(byte[] imageIN)
+        private static byte[] mirrorImage(byte[] imageIN)
         {
             byte[] imageOUT = new byte[262080];
             int currentByte=0;
