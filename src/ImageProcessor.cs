@@ -57,7 +57,6 @@ namespace Boot_Logo_Generator
             {
                 // Each row is 480 * 3 = 1440 bytes; row v starts at (v - 1) * 1440.
                 int vStart = (v - 1) * 480 * 3;
-                int vEnd = vStart + 1440 -1;
                 // Walks pixels right to left but keeps each pixel's three bytes in order,
                 // mirroring the row horizontally.
                 for (int h = 480; h >= 1; h--)
