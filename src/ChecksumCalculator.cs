@@ -21,7 +21,7 @@ namespace Boot_Logo_Generator
                 iLen -= chunk;
 
                 for (index = 0; index < chunk; index++)
-                    uSum32 += (uint)pbData[offset + index];
+                    uSum32 += pbData[offset + index];
 
                 offset += chunk;
             }
@@ -41,8 +41,8 @@ namespace Boot_Logo_Generator
             int i;
             for (i = 0; i < bytes.Length - bytes.Length % 4; i += 4)
             {
-                a += ((uint)bytes[i + 1] << 8) + (uint)bytes[i + 0];
-                b += ((uint)bytes[i + 3] << 8) + (uint)bytes[i + 2];
+                a += ((uint)bytes[i + 1] << 8) + bytes[i];
+                b += ((uint)bytes[i + 3] << 8) + bytes[i + 2];
             }
 
             long tail = bytes.Length - i;
@@ -52,8 +52,8 @@ namespace Boot_Logo_Generator
                 for (int j = 0; j < 4; j++)
                     last[j] = (j < tail) ? bytes[i + j] : (byte)0;
 
-                a += ((uint)last[1] << 8) + (uint)last[0];
-                b += ((uint)last[3] << 8) + (uint)last[2];
+                a += ((uint)last[1] << 8) + last[0];
+                b += ((uint)last[3] << 8) + last[2];
             }
 
             byte[] chksum = new byte[2];
